@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class interactionFrigo : MonoBehaviour
+{
+    //Script permettant d'ouvrir le frigo en collision avec
+    public GameObject interfaceFrigoa;
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Gates opening on the shared drop count: E opens the fridge until five drops, then only
+        // Escape closes it.
+        if(dropPlace.pointObjFrigo != 5)
+        {
+            if (Input.GetKey(KeyCode.E))
+            {
+                interfaceFrigoa.SetActive(true);
+            }
+        }
+        else if(dropPlace.pointObjFrigo == 5)
+        {
+            if (Input.GetKey(KeyCode.Escape))
+            {
+                interfaceFrigoa.SetActive(false);
+            }
+        }
+    }
+    private void OnCollisionEnter2D(Collision2D colPerso)
+    {
+        // Space must already be held on the contact frame, and the object must be named exactly
+        // "Enfant".
+        if (Input.GetKey(KeyCode.Space) && colPerso.gameObject.name == "Enfant" && dropPlace.pointObjFrigo != 5)
+        {
+            interfaceFrigoa.SetActive(true);
+        }
+    }
+}
