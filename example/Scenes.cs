@@ -155,7 +155,7 @@ public static class Scenes
         (ramasser.coussinImg1, ramasser.coussinImg2, ramasser.coussinImg3) = (coussinImg[0], coussinImg[1], coussinImg[2]);
         ramasser.pickUp = Son("pickUp");
 
-        GameObject vieux = Boite("GrandMere", null, 24, -14, 1, 1);
+        GameObject vieux = Boite("GrandMere", null, 40, -30, 1, 1);
         vieux.AddComponent<Animator>();
         vieux.AddComponent<Rigidbody2D>();
         GrandMamanSeDeplace poursuite = vieux.AddComponent<GrandMamanSeDeplace>();

@@ -62,6 +62,7 @@ namespace UnityEngine
             contacts.Clear();
             destroying.Clear();
             Input.ReleaseAll();
+            Application.hasQuit = false;
         }
 
         internal static void Schedule(MonoBehaviour target, string method, float time, float rate) =>
@@ -159,7 +160,7 @@ namespace UnityEngine
     public static class Application
     {
         // Set by Quit; the host ends when it sees it.
-        public static bool hasQuit { get; private set; }
+        public static bool hasQuit { get; internal set; }
         public static void Quit() => hasQuit = true;
     }
 }
