@@ -48,6 +48,9 @@ public class ChangementScene : MonoBehaviour
         // reset.
         toucheMirroir.mirroirFini = false;
         dropPlace.pointObjFrigo = 0;
+        dropPlace.FiniFrigo = false;
+        grabItem.nbPoupee = 0;
+        grabItem.nbCoussin = 0;
         deposerCoussin.completeCoussin = false;
         deposerPoupee.poupeeFini = false;
     }

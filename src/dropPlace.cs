@@ -10,8 +10,8 @@ public class dropPlace : MonoBehaviour, IDropHandler
 {
 
     /// <summary>
-    /// Static, so it is shared by every drop target and survives scene changes; nothing shown
-    /// resets it, so a second play starts from the old count.
+    /// Static, so it is shared by every drop target and survives scene changes; ChangementScene.Start
+    /// resets it, with FiniFrigo, for each new round.
     /// </summary>
     public static float pointObjFrigo;
     public static bool FiniFrigo;
