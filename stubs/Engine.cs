@@ -36,7 +36,7 @@ namespace UnityEngine
                 b.started = true;
                 Send(b, "Start", null);
             }
-            foreach (MonoBehaviour b in behaviours.Where(b => b.started)) Send(b, "Update", null);
+            foreach (MonoBehaviour b in behaviours.Where(b => b.started && b.enabled)) Send(b, "Update", null);
 
             foreach (Rigidbody2D body in Active().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
                 body.transform.position += (Vector3)(body.velocity * Time.deltaTime);

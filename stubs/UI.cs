@@ -35,7 +35,7 @@ namespace UnityEngine.EventSystems
 
 namespace TMPro
 {
-    public enum FontStyles { Normal = 0, Bold = 1, Italic = 2, Underline = 4, Strikethrough = 64 }
+    public enum FontStyles { Normal = 0, Strikethrough = 64 }
 
     public class TMP_Text : Behaviour
     {

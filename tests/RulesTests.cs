@@ -1,4 +1,3 @@
-using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -86,7 +85,7 @@ public class RulesTests : Partie
         for (int i = 0; i < 300 && !sortie.ToString().Contains("[scene 3]"); i++) Taper("wait 0.1");
         Taper("click Recommencer", "wait 8");
         Assert.Contains("[scene 2] maison", sortie.ToString().Split("[scene 3]")[1]);
-        Assert.Single(GameObject.all.Where(g => g.name == "ObjectifsTextes"));
+        Assert.Single(GameObject.all, g => g.name == "ObjectifsTextes");
 
         Ramasser("poupee");
         Marcher(0, -4);
