@@ -75,16 +75,16 @@ namespace UnityEngine
         static void Touch()
         {
             List<BoxCollider2D> boxes = Active().SelectMany(g => g.components.OfType<BoxCollider2D>()).Where(b => b.enabled).ToList();
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            var touching = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
                     if (boxes[i].gameObject != boxes[j].gameObject && boxes[i].Overlaps(boxes[j]))
-                        now.Add((boxes[i], boxes[j]));
-            foreach ((Collider2D a, Collider2D b) in now)
+                        touching.Add((boxes[i], boxes[j]));
+            foreach ((Collider2D a, Collider2D b) in touching)
                 Contact(a, b, contacts.Contains((a, b)) ? "Stay2D" : "Enter2D");
-            foreach ((Collider2D a, Collider2D b) in contacts.Where(p => !now.Contains(p)))
+            foreach ((Collider2D a, Collider2D b) in contacts.Where(p => !touching.Contains(p)))
                 Contact(a, b, "Exit2D");
-            contacts = now;
+            contacts = touching;
         }
 
         static void Contact(Collider2D a, Collider2D b, string phase)
@@ -120,7 +120,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => 1f / 60;
-        public static float time => (float)PlayerLoop.now;
     }
 
     public enum KeyCode
