@@ -117,8 +117,7 @@ public class JobsTests : Partie
         Assert.True(Actif("poupeeImg5"));
         Ramasser("coussin");
         Assert.True(Actif("coussinImg3"));
-        Marcher(0, -4);
-        Taper("hold Q", "wait 0.1", "release Q");
+        PoserSurLeLit();
         Assert.True(Actif("poupeeLit5") && Actif("coussinLit3"));
         Assert.False(Actif("pouI") || Actif("coussI") || Actif("poupeeImg1"));
         Assert.Equal(FontStyles.Strikethrough, Style("tacheLit"));
@@ -145,8 +144,7 @@ public class JobsTests : Partie
         Demarrer(2);
         Ramasser("poupee");
         Ramasser("coussin");
-        Marcher(0, -4);
-        Taper("hold Q", "wait 0.1", "release Q");
+        PoserSurLeLit();
         Marcher(-2, 0);
         // Each game calls its goBack every frame for 3 s, so the next one waits till they have all run.
         ViderFrigo();

@@ -74,6 +74,13 @@ public abstract class Partie : IDisposable
         Taper("release E", "wait " + Secondes(1));
     }
 
+    // Walks onto the bed and holds Q there.
+    protected static void PoserSurLeLit()
+    {
+        Marcher(0, -4);
+        Taper("hold Q", "wait 0.1", "release Q");
+    }
+
     protected static void TournerRond()
     {
         Taper("mouse 874 590", "hold Mouse0", "wait 1.5", "release Mouse0");

@@ -26,8 +26,7 @@ public class RulesTests : Partie
         Assert.Equal(5, grabItem.nbPoupee);
         Assert.False(Actif("poupeeLit1"));
 
-        Marcher(0, -4);
-        Taper("hold Q", "wait 0.5", "release Q");
+        PoserSurLeLit();
         Assert.True(Actif("poupeeLit1"));
         Assert.InRange(grabItem.nbCoussin, 1, 2);
         Assert.False(Actif("coussinLit1"));
@@ -88,8 +87,7 @@ public class RulesTests : Partie
         Assert.Single(GameObject.all, g => g.name == "ObjectifsTextes");
 
         Ramasser("poupee");
-        Marcher(0, -4);
-        Taper("hold Q", "wait 0.1", "release Q");
+        PoserSurLeLit();
         Assert.True(Actif("poupeeLit5"));
         Marcher(-2, 0);
         ViderFrigo();
