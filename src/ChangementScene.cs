@@ -44,6 +44,7 @@ public class ChangementScene : MonoBehaviour
 
         //Remets les variables dans les autres scripts en inactif, si le joueur decide de restart la partie
         rondFour.gagneeFour = false;
+        rondFour.feu = false;
         // These flags are static, so they keep their values across scene loads unless they are
         // reset.
         toucheMirroir.mirroirFini = false;

@@ -35,8 +35,9 @@ public class collisionPerso : MonoBehaviour
         //Affiche les "GameObjects" interactifs des objets selon la progression du jeu
         if (dropPlace.pointObjFrigo == 5)
         {
-            // Only the first true branch of this chain runs each frame, with the fridge at exactly
-            // 5 checked first. feu picks the lit or unlit oven icon.
+            // Only the first true branch of the fridge and oven pair runs each frame, with the fridge
+            // at exactly 5 checked first; the mirror's branch runs on its own. feu picks the lit or
+            // unlit oven icon.
             if (rondFour.feu)
             {
                 fourFeu.SetActive(true);
@@ -75,7 +76,7 @@ public class collisionPerso : MonoBehaviour
             DeplacementEnfant.premiereRebellion = true;
         }
 
-        else if (toucheMirroir.mirroirFini)
+        if (toucheMirroir.mirroirFini)
         {
             if (rondFour.feu)
             {

@@ -56,10 +56,10 @@ public class dropPlace : MonoBehaviour, IDropHandler
     {
         // Exact float compare works because the count only rises by whole steps; a sixth drop
         // skips past 5 and the game never ends.
-        if(pointObjFrigo == 5 && !FiniFrigo)
+        if(pointObjFrigo == 5 && !FiniFrigo && !IsInvoking("goBack"))
         {
-           // FiniFrigo only turns true in goBack, three seconds later, so for those frames this
-           // call runs again every Update and schedules more goBack calls.
+           // FiniFrigo only turns true in goBack, three seconds later; until then the pending
+           // goBack keeps this from running again.
            frigoFini();
         }
     }

@@ -50,7 +50,7 @@ public class rondFour : MonoBehaviour
             }
         }
         //Quand quete est finie, apres le countdown
-        else if (gagneeFour == true && temperatureScript.tempsAl == temperatureScript.tempsMaint)
+        else if (gagneeFour == true && temperatureScript.tempsAl == temperatureScript.tempsMaint && !IsInvoking("goBack"))
         {
             // Also requires the entered time to equal tempsAl exactly. feu is set 3 s later in
             // goBack.

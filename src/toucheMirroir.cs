@@ -286,9 +286,9 @@ public class toucheMirroir : MonoBehaviour
                     break;
             }
         }
-        // Exact compare on a whole-step float; mirroirFini stays false until goBack, so this fires
-        // every frame for three seconds and more keys can push toucheAl past 10.
-        if(toucheAl == 10 && mirroirFini == false)
+        // Exact compare on a whole-step float; mirroirFini stays false until goBack, so for three
+        // seconds more keys can push toucheAl past 10, and the pending goBack keeps this to one call.
+        if(toucheAl == 10 && mirroirFini == false && !IsInvoking("goBack"))
         {
             mirroirJeuFini();
         }

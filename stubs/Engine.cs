@@ -68,6 +68,9 @@ namespace UnityEngine
         internal static void Schedule(MonoBehaviour target, string method, float time, float rate) =>
             calls.Add(new Call { target = target, method = method, due = now + time, rate = rate });
 
+        internal static bool Scheduled(MonoBehaviour target, string method) =>
+            calls.Any(c => c.target == target && c.method == method);
+
         static IEnumerable<GameObject> Active() => GameObject.all.Where(g => g.activeInHierarchy).ToList();
 
         // Overlapping active box colliders: Enter on the first frame, Stay after, Exit when they part;

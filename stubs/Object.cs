@@ -103,6 +103,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => PlayerLoop.Schedule(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => PlayerLoop.Schedule(this, methodName, time, repeatRate);
+        public bool IsInvoking(string methodName) => PlayerLoop.Scheduled(this, methodName);
         public static void print(object message) => Debug.Log(message);
     }
 

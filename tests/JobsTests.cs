@@ -145,22 +145,12 @@ public class JobsTests : Partie
         Ramasser("poupee");
         Ramasser("coussin");
         PoserSurLeLit();
-        Marcher(-2, 0);
-        // Each game calls its goBack every frame for 3 s, so the next one waits till they have all run.
-        ViderFrigo();
-        Taper("wait 6.5");
-        Marcher(2, 0);
-        Ouvrir("RightArrow");
-        TournerRond();
-        ReglerTemps();
-        Taper("wait 6.5");
-        Marcher(0, 2);
-        Ouvrir("UpArrow");
-        for (int i = 0; i < 10; i++) Lettre(Texte("lettre"));
+        TroisJeux();
         Assert.DoesNotContain("[scene 4]", sortie.ToString());
-        Taper("wait 3.5");
+        Taper("wait 3.1");
         Assert.Contains("[scene 4] victoire", sortie.ToString());
         Assert.DoesNotContain("[scene 3]", sortie.ToString());
+        ListeDesTaches(FontStyles.Strikethrough);
     }
 
     [Fact]

@@ -93,6 +93,37 @@ public abstract class Partie : IDisposable
         for (int i = 0; i < (int)cible % 10; i++) Taper("click +1");
     }
 
+    // Empties the fridge, then sets the oven on fire as soon as the house is back, and waits for it again.
+    protected static void FrigoPuisFour()
+    {
+        Marcher(-2, 0);
+        ViderFrigo();
+        Taper("wait 3.1");
+        Marcher(2, 0);
+        Ouvrir("RightArrow");
+        TournerRond();
+        ReglerTemps();
+        Taper("wait 3.1");
+    }
+
+    // The fridge and the oven, then the mirror as soon as the house is back.
+    protected static void TroisJeux()
+    {
+        FrigoPuisFour();
+        Marcher(0, 2);
+        Ouvrir("UpArrow");
+        for (int i = 0; i < 10; i++) Lettre(Texte("lettre"));
+    }
+
+    // The one task list: shown, its five tasks in that style.
+    protected static void ListeDesTaches(TMPro.FontStyles style)
+    {
+        Assert.Single(GameObject.all, g => g.name == "ObjectifsTextes");
+        Assert.True(Actif("ObjectifsTextes"));
+        foreach (string tache in new[] { "tacheMirroir", "tacheCoussin", "tacheFour", "tacheFrigo", "tacheLit" })
+            Assert.Equal(style, Style(tache));
+    }
+
     // Releases the shown letter's key, then lets the next letter show.
     protected static void Lettre(string lettre)
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -20,6 +21,8 @@ public class RulesTests : Partie
         Demarrer(2);
         Taper("hold E", "wait 0.5", "release E");
         Assert.Equal(0, grabItem.nbPoupee);
+        // One cushion in reach, so that no walk picks up all three.
+        foreach (GameObject coussin in GameObject.all.Where(g => g.name == "coussin").Skip(1)) coussin.SetActive(false);
         Ramasser("poupee");
         Ramasser("coussin", 1);
         Taper("hold Q", "wait 0.5", "release Q");
@@ -28,7 +31,7 @@ public class RulesTests : Partie
 
         PoserSurLeLit();
         Assert.True(Actif("poupeeLit1"));
-        Assert.InRange(grabItem.nbCoussin, 1, 2);
+        Assert.Equal(1, grabItem.nbCoussin);
         Assert.False(Actif("coussinLit1"));
         Assert.True(Actif("coussI"));
         Assert.Equal(FontStyles.Normal, Style("tacheCoussin"));
@@ -73,14 +76,12 @@ public class RulesTests : Partie
     }
 
     [Fact]
-    public void NewRound_AfterAnEmptiedFridgeAndTwoDolls_EndsTheFridgeAndTakesFiveDolls()
+    public void NewRound_AfterAnEmptiedFridgeAnOvenOnFireAndTwoDolls_EndsTheFridgeWithTheOvenOff_AndTakesFiveDolls()
     {
         Demarrer(2);
         Ramasser("poupee", 2);
-        Marcher(-2, 0);
-        ViderFrigo();
-        Taper("wait 3.5");
-        Assert.True(dropPlace.FiniFrigo && grabItem.nbPoupee > 0);
+        FrigoPuisFour();
+        Assert.True(dropPlace.FiniFrigo && rondFour.feu && grabItem.nbPoupee > 0);
         for (int i = 0; i < 300 && !sortie.ToString().Contains("[scene 3]"); i++) Taper("wait 0.1");
         Taper("click Recommencer", "wait 8");
         Assert.Contains("[scene 2] maison", sortie.ToString().Split("[scene 3]")[1]);
@@ -94,7 +95,24 @@ public class RulesTests : Partie
         Taper("wait 0.1");
         Assert.Equal("Bravo ! Le frigo est maintenant vide", Texte("bienJouer"));
         Taper("wait 3.5");
-        Assert.True(Actif("Decors") && Actif("Enfant") && Actif("GrandMere"));
-        Assert.False(Actif("interfaceFrigo"));
+        Assert.True(Actif("Decors") && Actif("Enfant") && Actif("GrandMere") && Actif("fourI"));
+        Assert.False(Actif("interfaceFrigo") || Actif("fourFeu"));
+    }
+
+    [Fact]
+    public void BedLast_AfterTheThreeGames_TheVictoryShowsTheStruckTasks_AndRecommencerOneUnstruck()
+    {
+        Demarrer(2);
+        Ramasser("poupee");
+        Ramasser("coussin");
+        TroisJeux();
+        Taper("wait 3.1");
+        Assert.False(Actif("interfaceMirroir"));
+        PoserSurLeLit();
+        Assert.Contains("[scene 4] victoire", sortie.ToString());
+        ListeDesTaches(FontStyles.Strikethrough);
+        Taper("click Recommencer", "wait 8");
+        Assert.Contains("[scene 2] maison", sortie.ToString().Split("[scene 4]")[1]);
+        ListeDesTaches(FontStyles.Normal);
     }
 }
