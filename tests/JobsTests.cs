@@ -160,7 +160,7 @@ public class JobsTests : Partie
         Taper("click Recommencer", "wait 8");
         Assert.Contains("[scene 1] intro", sortie.ToString());
         Assert.Contains("[scene 2] maison", sortie.ToString());
-        Assert.Equal(FontStyles.Normal, Style("tacheFrigo"));
+        ListeDesTaches(FontStyles.Normal);
 
         Demarrer(4);
         Taper("click Menu", "wait 0.1");

@@ -85,7 +85,7 @@ public class RulesTests : Partie
         for (int i = 0; i < 300 && !sortie.ToString().Contains("[scene 3]"); i++) Taper("wait 0.1");
         Taper("click Recommencer", "wait 8");
         Assert.Contains("[scene 2] maison", sortie.ToString().Split("[scene 3]")[1]);
-        Assert.Single(GameObject.all, g => g.name == "ObjectifsTextes");
+        ListeDesTaches(FontStyles.Normal);
 
         Ramasser("poupee");
         PoserSurLeLit();
