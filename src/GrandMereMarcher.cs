@@ -41,8 +41,8 @@ public class GrandMereMarcher : MonoBehaviour
             GetComponent<Animator>().SetBool("Tourne", true);
         }
 
-        // This exact float match fires only when the square sits at (-3.37, 2). non is cleared by
-        // television 0.5 s later.
+        // This exact float match fires only when the square sits at (-3.37, 2). non is cleared at
+        // once, so the sequence below is scheduled a single time.
         if(transform.position.x == -3.37f && transform.position.y == 2f && non)
         {
             GetComponent<Animator>().SetBool("Stop", true);
@@ -54,6 +54,7 @@ public class GrandMereMarcher : MonoBehaviour
             Invoke("SeLeve", 3);
             tv.SetActive(false);
             Invoke("changerScene",4);
+            non = false;
         }
 
     }

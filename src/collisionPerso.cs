@@ -121,8 +121,9 @@ public class collisionPerso : MonoBehaviour
     //Si on entre en collision avec un objet, on rentre dans la camera dezoomer
     {
         // Requires Space held while touching. The names frigo, four and mirroir must match
-        // exactly, and only one is handled per physics step.
-        if (collision.gameObject.name == "frigo" && Input.GetKey(KeyCode.Space))
+        // exactly, and only one is handled per physics step. An emptied fridge or a broken mirror
+        // no longer opens, as nothing would bring the house back.
+        if (collision.gameObject.name == "frigo" && Input.GetKey(KeyCode.Space) && dropPlace.pointObjFrigo != 5)
         {
             fourFeu.SetActive(false);
             fourI.SetActive(false);
@@ -139,7 +140,7 @@ public class collisionPerso : MonoBehaviour
             interfaceFoura.SetActive(true);
             desPerso();
         }
-        else if (collision.gameObject.name == "mirroir" && Input.GetKey(KeyCode.Space))
+        else if (collision.gameObject.name == "mirroir" && Input.GetKey(KeyCode.Space) && toucheMirroir.mirroirFini == false)
         {
             frigoOpen.SetActive(false);
             frigoI.SetActive(false);

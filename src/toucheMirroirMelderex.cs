@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Same key mini-game, but it marks itself finished at once and never resets the hit count.
+/// Same key mini-game, but it marks itself finished at once.
 /// </summary>
 public class toucheMirroirMelderex : MonoBehaviour
 {
@@ -11,8 +11,7 @@ public class toucheMirroirMelderex : MonoBehaviour
     public bool toucheAppuye = false; //Si vrai indique si la touche a été appuyé par le joueur.
     public float numAl;//Pour générer la prochaine lettre attendu par le programme.
     /// <summary>
-    /// Not reset in Start, so a replay begins from the previous count; at 10 or more the check
-    /// below never matches again.
+    /// Reset in Start, so a replay begins from zero hits.
     /// </summary>
     public static float toucheAl;//Pour compter le nombre de touche appuyé.
     public Text lettre;//Affichage de la prochaine lettre en UI.
@@ -30,6 +29,7 @@ public class toucheMirroirMelderex : MonoBehaviour
     void Start()
     {
         // Ending flags are static, so every instance shares them.
+        toucheAl = 0;
         mirroirFini = false;
         suiteToucheF();
         print(toucheAppuye);

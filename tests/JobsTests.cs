@@ -71,6 +71,10 @@ public class JobsTests : Partie
         Assert.False(Actif("interfaceFrigo") || Actif("bienJouer"));
         Assert.Equal(FontStyles.Strikethrough, Style("tacheFrigo"));
         Assert.NotEqual(new Vector3(40, -30).ToString(), Objet("GrandMere").transform.position.ToString());
+        // An emptied fridge no longer opens, which would hide the house for good.
+        Ouvrir("LeftArrow");
+        Assert.True(Actif("Enfant") && Actif("Decors"));
+        Assert.False(Actif("interfaceFrigo"));
     }
 
     [Fact]
@@ -106,6 +110,9 @@ public class JobsTests : Partie
         Assert.True(Actif("Decors"));
         Assert.False(Actif("interfaceMirroir"));
         Assert.Equal(FontStyles.Strikethrough, Style("tacheMirroir"));
+        Ouvrir("UpArrow");
+        Assert.True(Actif("Enfant") && Actif("Decors"));
+        Assert.False(Actif("interfaceMirroir"));
     }
 
     [Fact]
