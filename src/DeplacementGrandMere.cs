@@ -38,17 +38,15 @@ public class DeplacementGrandMere : MonoBehaviour
             if (gameObject.transform.position.x < cible.transform.position.x)
             {
                 // An x below the child's gives Droit. Equal x falls through to Gauche.
-                UnityEngine.Animator monsterAnimation = GetComponent<Animator>();
-                monsterAnimation.SetBool("Gauche", false);
-                monsterAnimation.SetBool("Droit", true);
+                monsterAnim.SetBool("Gauche", false);
+                monsterAnim.SetBool("Droit", true);
 
             }
             //Si elle est a gauche
             else
             {
-                UnityEngine.Animator monsterAnimation = GetComponent<Animator>();
-                monsterAnimation.SetBool("Droit", false);
-                monsterAnimation.SetBool("Gauche", true);
+                monsterAnim.SetBool("Droit", false);
+                monsterAnim.SetBool("Gauche", true);
 
 
             }
@@ -62,9 +60,8 @@ public class DeplacementGrandMere : MonoBehaviour
             // Si elle est en haut
             if (gameObject.transform.position.y < cible.transform.position.y)
             {
-                UnityEngine.Animator monsterAnimation = GetComponent<Animator>();
-                monsterAnimation.SetBool("Bas", false);
-                monsterAnimation.SetBool("Haut", true);
+                monsterAnim.SetBool("Bas", false);
+                monsterAnim.SetBool("Haut", true);
 
 
             }
@@ -72,9 +69,8 @@ public class DeplacementGrandMere : MonoBehaviour
             //Si elle est en bas
             else 
             {
-                UnityEngine.Animator monsterAnimation = GetComponent<Animator>();
-                monsterAnimation.SetBool("Haut", false);
-                monsterAnimation.SetBool("Bas", true);
+                monsterAnim.SetBool("Haut", false);
+                monsterAnim.SetBool("Bas", true);
 
                 
             }
